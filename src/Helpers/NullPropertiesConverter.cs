@@ -24,13 +24,13 @@ namespace WDTeenyInstaller.Helpers
             var props = obj.GetType().GetProperties();
             foreach (var prop in props)
             {
-                bool hasSriptIgnore = prop.IsDefined(typeof(ScriptIgnoreAttribute), true);
+                bool hasScriptIgnore = prop.IsDefined(typeof(ScriptIgnoreAttribute), true);
                 // Indexed properties would throw here; the exception reaches ToJson, which then
                 // returns an empty string.
                 var propValue = prop.GetValue(obj, BindingFlags.Public, null, null, null);
                 // Properties marked ScriptIgnore are skipped too, as the default serializer would
                 // do.
-                if (propValue != null && !hasSriptIgnore)
+                if (propValue != null && !hasScriptIgnore)
                 {
                     result.Add(prop.Name, propValue);
                 }
